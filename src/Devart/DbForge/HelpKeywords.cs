@@ -112,6 +112,7 @@ namespace Devart.DbForge
         static HelpKeywords()
         {
             AddWebKeywords();
+            Register();
         }
         #endregion Constructor
 
