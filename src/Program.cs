@@ -44,7 +44,7 @@ namespace Devart.DbForge
         /// </summary>
         private static int Print(IDictionary<string, string> descriptions)
         {
-            foreach (KeyValuePair<string, string> item in descriptions)
+            foreach (KeyValuePair<string, string> item in descriptions.OrderBy(item => item.Key.Length > 0))
                 Console.WriteLine(item.Key.Length == 0 ? item.Value : string.Format("  /{0,-14}{1}", item.Key, item.Value));
             return 0;
         }
