@@ -3,7 +3,6 @@
 using System;
 using System.Data.Common;
 using System.Globalization;
-using System.Runtime.InteropServices;
 
 namespace Devart.Data.Oracle
 {
@@ -41,7 +40,6 @@ namespace Devart.Data.Oracle
         public string FileName { get; private set; }
     }
 
-    [StructLayout(LayoutKind.Sequential)]
     public struct OracleDate
     {
         private readonly long ticks;
@@ -59,7 +57,6 @@ namespace Devart.Data.Oracle
         }
     }
 
-    [StructLayout(LayoutKind.Sequential)]
     public struct OracleTimeStamp
     {
         private readonly long ticks;
@@ -80,7 +77,6 @@ namespace Devart.Data.Oracle
     /// <summary>
     /// Years and months, as '1-6'.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
     public struct OracleIntervalYM
     {
         private readonly int months;
@@ -102,7 +98,6 @@ namespace Devart.Data.Oracle
     /// <summary>
     /// Days and time, as '2 03:04:05'.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
     public struct OracleIntervalDS
     {
         private readonly long ticks;
