@@ -17,6 +17,7 @@ namespace Devart.Data.Oracle
     {
         private readonly SqliteConnection inner = new SqliteConnection();
         private string connectionString;
+        private OracleConnectionStringBuilder settings;
 
         public OracleConnection(string connectionString)
         {
@@ -26,17 +27,21 @@ namespace Devart.Data.Oracle
         public override string ConnectionString
         {
             get { return connectionString; }
-            set { connectionString = value; }
+            set
+            {
+                settings = new OracleConnectionStringBuilder(value);
+                connectionString = value;
+            }
         }
 
         public override string Database
         {
-            get { return new OracleConnectionStringBuilder(connectionString).UserId.ToUpperInvariant(); }
+            get { return settings.UserId.ToUpperInvariant(); }
         }
 
         public override string DataSource
         {
-            get { return (string)new OracleConnectionStringBuilder(connectionString)["Data Source"]; }
+            get { return (string)settings["Data Source"]; }
         }
 
         public override string ServerVersion { get { return inner.ServerVersion; } }

@@ -49,8 +49,6 @@ namespace Devart.DbForge
     {
         private readonly StringBuilder text = new StringBuilder();
 
-        public int Count { get { return text.Length; } }
-
         public void Append(string value)
         {
             text.Append(value);
@@ -77,7 +75,6 @@ namespace Devart.DbForge
         /// The estimated size past which a table's rows are written out.
         /// </summary>
         private const long MaxBufferSize = 1024 * 1024;
-        private readonly string providerId;
         private TextWriter output;
         private IList<IDbTable> tables;
         protected readonly List<RetrieveDataMethod> retrieveDataMethods = new List<RetrieveDataMethod>();
@@ -87,9 +84,11 @@ namespace Devart.DbForge
         protected readonly List<bool> isVarLengthColumn = new List<bool>();
         protected long currentBufferSize;
 
+        /// <summary>
+        /// providerId names the data provider; the export runs on Oracle's alone.
+        /// </summary>
         protected Backup(string providerId)
         {
-            this.providerId = providerId;
         }
 
         public BackupTemplate BackupTemplate { get; set; }

@@ -81,12 +81,19 @@ namespace Devart.DbForge
         }
 
         /// <summary>
+        /// "SCHEMA"."NAME".
+        /// </summary>
+        public static string GetFullName(string schema, string name)
+        {
+            return Validate(schema, ValidateOptions.NoSchema) + "." + Validate(name, ValidateOptions.NoSchema);
+        }
+
+        /// <summary>
         /// "SCHEMA"."NAME" with UseSchemaNamePrefix, else "NAME".
         /// </summary>
         public static string GetName(string schema, string name, IOptionGroup options)
         {
-            return (options.GetValue<bool>("UseSchemaNamePrefix") ? Validate(schema, ValidateOptions.NoSchema) + "." : string.Empty) +
-                Validate(name, ValidateOptions.NoSchema);
+            return options.GetValue<bool>("UseSchemaNamePrefix") ? GetFullName(schema, name) : Validate(name, ValidateOptions.NoSchema);
         }
     }
 }

@@ -13,7 +13,6 @@ namespace Devart.DbForge.SchemaExport
     /// </summary>
     public abstract class SchemaExportCommandLineProvider
     {
-        private readonly string providerId;
         private BackupTemplate backupTemplate;
         private string connectionString;
         private string outputFile;
@@ -23,9 +22,11 @@ namespace Devart.DbForge.SchemaExport
         protected string backupProgress;
         protected string backupFinished;
 
+        /// <summary>
+        /// providerId names the data provider; the export runs on Oracle's alone.
+        /// </summary>
         protected SchemaExportCommandLineProvider(string providerId)
         {
-            this.providerId = providerId;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 
         public string FullName
         {
-            get { return NameConverter.Validate(Schema, ValidateOptions.NoSchema) + "." + NameConverter.Validate(Name, ValidateOptions.NoSchema); }
+            get { return NameConverter.GetFullName(Schema, Name); }
         }
 
         public IList<IDbColumn> Columns { get { return columns; } }
