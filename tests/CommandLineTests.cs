@@ -95,6 +95,7 @@ namespace BackEnd.Tests
             Assert.Contains("CREATE TABLE \"T\"", script);
 
             string output, error;
+            Assert.Equal(0, Run(out output, out error, "/SchemaExport", "/connection:User Id=scott;Data Source=" + Database(sql), "/outputfile:" + Path.GetTempFileName()));
             Assert.Equal(1, Run(out output, out error, "/schemaexport", "/connection:User Id", "/outputfile:" + Path.GetTempFileName()));
             Assert.StartsWith("The connection string \"User Id\" is not valid: ", error);
         }

@@ -89,9 +89,7 @@ namespace Devart.DbForge.SchemaExport.Oracle
                 return;
 			}
 
-            // This comparison is exact and case-sensitive, unlike the ignore-case checks in the
-            // other methods.
-            if (argument == "schemaexport")
+            if (String.Compare(argument, "schemaexport", System.StringComparison.OrdinalIgnoreCase) == 0)
             {
                 base.ReadOption("backup", option);
                 return;
