@@ -149,7 +149,7 @@ namespace Devart.DbForge
                 {ExportExpTablespaces, "Export_Tablespaces_Export_Utility_Wizard"},
                 {ExportExpTable, "Export_Tables_Export_Utility_Wizard"},
                 {ExportImpTablespaces, "Import_Tablespaces_Import_Utility_Wizard"},
-                {ExportExpFinish, "Export Complete, Export Utility Wizard"},
+                {ExportExpFinish, "Export_Complete_Export_Utility_Wizard"},
                 {ExportImpFinish, "Import_Complete_Import_Utility_Wizard"},
                 {ExportExpUseFile, "File_Paths_Export_Utility_Wizard"},
                 {ExportImpUseFile, "File_Paths_Import_Utility_Wizard"},
