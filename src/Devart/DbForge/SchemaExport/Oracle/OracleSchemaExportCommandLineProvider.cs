@@ -67,8 +67,8 @@ namespace Devart.DbForge.SchemaExport.Oracle
 
         protected override bool DoWork(ICommandLine commandLine)
         {
-            string arguments = commandLine.Argument.ToLowerInvariant();
-            switch (arguments)
+            string argument = commandLine.Argument.ToLowerInvariant();
+            switch (argument)
             {
                 case "schemaexport":
                     return this.Backup();
